@@ -69,8 +69,9 @@ public class GameCoreWeb : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// The "exists" key marks a first run. On first run, defaults are written to PlayerPrefs, but
-	/// the statics keep their field defaults: every stage flag false, sound and music true.
+	/// The "exists" key marks a first run. On first run, defaults are written to PlayerPrefs and
+	/// the first stage is unlocked in the statics too; the others keep their field defaults, which
+	/// match what is written: the other stage flags false, sound and music true.
 	/// </summary>
 	public virtual void Start()
 	{
@@ -81,6 +82,7 @@ public class GameCoreWeb : UnityEngine.MonoBehaviour
 			// Only the first stage starts unlocked; each other stage must be unlocked through
 			// Save.
 			UnityEngine.PlayerPrefs.SetString("fase_verde", "unlocked");
+			GameCoreWeb.fase_verde = true;
 			UnityEngine.PlayerPrefs.SetString("fase_azul", "locked");
 			UnityEngine.PlayerPrefs.SetString("fase_amarela", "locked");
 			UnityEngine.PlayerPrefs.SetString("fase_vermelha", "locked");

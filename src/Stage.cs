@@ -27,7 +27,7 @@ public class Stage
 	public virtual void timeUpdate(float time)
 	{
 		this.time = time;
-		if (!(time >= this.star2))
+		if (!(time >= this.star2) && this.stars < 2)
 		{
 			this.stars = 2;
 		}

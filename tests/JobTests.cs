@@ -51,6 +51,7 @@ public class JobTests
 	[Fact]
 	public void ProgressStoreWritesDefaultsThenLoadsWhatSaveWrote()
 	{
+		GameCoreWeb.fase_verde = false;
 		GameCoreWeb core = new GameObject("GameCoreWeb").AddComponent<GameCoreWeb>();
 		Engine.Frame();
 		Assert.Equal("unlocked", PlayerPrefs.GetString("fase_verde"));
@@ -73,7 +74,7 @@ public class JobTests
 		Engine.Reset();
 		new GameObject("GameCoreWeb").AddComponent<GameCoreWeb>();
 		Engine.Frame();
-		Assert.True(GameCoreWeb.fase_azul && GameCoreWeb.fase_final && !GameCoreWeb.fase_amarela);
+		Assert.True(GameCoreWeb.fase_verde && GameCoreWeb.fase_azul && GameCoreWeb.fase_final && !GameCoreWeb.fase_amarela);
 		Assert.Equal(42.5f, GameCoreWeb.tempo_fase_azul);
 		Assert.Equal(3, GameCoreWeb.estrelas_fase_vermelha);
 		Assert.True(GameCoreWeb.sound && !GameCoreWeb.music);
@@ -110,6 +111,8 @@ public class JobTests
 		stage.timeUpdate(60f);
 		Assert.Equal(1, stage.stars);
 		stage.timeUpdate(20f);
+		Assert.Equal(3, stage.stars);
+		stage.timeUpdate(45f);
 		Assert.Equal(3, stage.stars);
 	}
 
