@@ -50,10 +50,6 @@ public class GameCoreWeb : UnityEngine.MonoBehaviour
 	[System.NonSerialized]
 	public static int estrelas_fase_final;
 
-	public GameCoreWeb()
-	{
-	}
-
 	[System.NonSerialized]
 	public static bool sound = true;
 

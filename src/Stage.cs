@@ -11,10 +11,6 @@ public class Stage
 
 	public float star3;
 
-	public Stage()
-	{
-	}
-
 	public virtual void openStage()
 	{
 		this.open = true;

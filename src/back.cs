@@ -5,10 +5,6 @@ public class back : UnityEngine.MonoBehaviour
 
 	private UnityEngine.GUITexture gui;
 
-	public back()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.gui = (UnityEngine.GUITexture)this.GetComponent(typeof(UnityEngine.GUITexture));

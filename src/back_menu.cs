@@ -5,10 +5,6 @@ public class back_menu : UnityEngine.MonoBehaviour
 
 	public UnityEngine.GameObject loadImage;
 
-	public back_menu()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.gui = (UnityEngine.GUITexture)this.GetComponent(typeof(UnityEngine.GUITexture));

@@ -17,10 +17,6 @@ public class bezier : UnityEngine.MonoBehaviour
 
 	public UnityEngine.Transform mySphere;
 
-	public bezier()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

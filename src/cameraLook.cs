@@ -3,10 +3,6 @@ public class cameraLook : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.Transform target;
 
-	public cameraLook()
-	{
-	}
-
 	/// <summary>
 	/// Turns toward target every frame, so target must be assigned.
 	/// </summary>

@@ -11,10 +11,6 @@ public class change_controls : UnityEngine.MonoBehaviour
 
 	private UnityEngine.GUITexture gui;
 
-	public change_controls()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.gui = (UnityEngine.GUITexture)this.GetComponent(typeof(UnityEngine.GUITexture));

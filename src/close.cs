@@ -5,10 +5,6 @@ public class close : UnityEngine.MonoBehaviour
 
 	public UnityEngine.GUIText text;
 
-	public close()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.gui = (UnityEngine.GUITexture)this.GetComponent(typeof(UnityEngine.GUITexture));

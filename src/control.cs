@@ -11,10 +11,6 @@ public class control : UnityEngine.MonoBehaviour
 
 	public bool trocar;
 
-	public control()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.gui = (UnityEngine.GUITexture)this.GetComponent(typeof(UnityEngine.GUITexture));

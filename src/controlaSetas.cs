@@ -9,10 +9,6 @@ public class controlaSetas : UnityEngine.MonoBehaviour
 
 	public GameCoreWeb core;
 
-	public controlaSetas()
-	{
-	}
-
 	public virtual void Start()
 	{
 		if (UnityEngine.GameObject.Find("GameCoreWeb") != null)

@@ -7,10 +7,6 @@ public class destroyEmissor : UnityEngine.MonoBehaviour
 
 	public UnityEngine.GameObject emissorLight;
 
-	public destroyEmissor()
-	{
-	}
-
 	/// <summary>
 	/// Turns off collisions, replaces the effect component with a fading one on both objects,
 	/// spawns sparks, and destroys both objects after 1 second.

@@ -7,10 +7,6 @@ public class direcional : UnityEngine.MonoBehaviour
 
 	public UnityEngine.GUIText text;
 
-	public direcional()
-	{
-	}
-
 	/// <summary>
 	/// The pad is width/2.5 wide and width/6.666 tall; for example, 320 by about 120 pixels at
 	/// width 800.

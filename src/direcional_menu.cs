@@ -7,10 +7,6 @@ public class direcional_menu : UnityEngine.MonoBehaviour
 
 	private UnityEngine.GUITexture gui;
 
-	public direcional_menu()
-	{
-	}
-
 	public virtual void Start()
 	{
 		this.gui = (UnityEngine.GUITexture)this.GetComponent(typeof(UnityEngine.GUITexture));

@@ -9,10 +9,6 @@ public class efeito_camera_menu : UnityEngine.MonoBehaviour
 
 	public float speed;
 
-	public efeito_camera_menu()
-	{
-	}
-
 	/// <summary>
 	/// Sets direction at x 2.8 and 3.4, then eases toward end or start. Lerp slows near the target,
 	/// so start and end must lie beyond these bounds.

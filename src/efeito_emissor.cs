@@ -7,10 +7,6 @@ public class efeito_emissor : UnityEngine.MonoBehaviour
 
 	public float duration;
 
-	public efeito_emissor()
-	{
-	}
-
 	/// <summary>
 	/// The emitter's effect while it lives: the material colour swings between corSim and corNao
 	/// over duration, as efeito_menu does for a GUITexture. It writes the colour every frame, so

@@ -7,10 +7,6 @@ public class efeito_menu : UnityEngine.MonoBehaviour
 
 	public float duration;
 
-	public efeito_menu()
-	{
-	}
-
 	public virtual void Update()
 	{
 		// PingPong over duration gives a 0 to 1 blend that swings back and forth. duration must

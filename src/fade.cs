@@ -3,10 +3,6 @@ public class fade : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.GUITexture gui;
 
-	public fade()
-	{
-	}
-
 	/// <summary>
 	/// Starts fully transparent, and Update raises alpha by 0.02 per frame until it reaches 0.5,
 	/// about 25 frames.

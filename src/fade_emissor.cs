@@ -1,10 +1,6 @@
 [System.Serializable]
 public class fade_emissor : UnityEngine.MonoBehaviour
 {
-	public fade_emissor()
-	{
-	}
-
 	/// <summary>
 	/// Lowers the material's alpha by deltaTime each frame, so the object has faded out when
 	/// destroyEmissor destroys it 1 second later.

@@ -1,10 +1,6 @@
 [System.Serializable]
 public class fade_star : UnityEngine.MonoBehaviour
 {
-	public fade_star()
-	{
-	}
-
 	/// <summary>
 	/// Raises alpha by 0.03 per frame and stops at 0.5 or above.
 	/// </summary>

@@ -5,10 +5,6 @@ public class game_music : UnityEngine.MonoBehaviour
 
 	public bool ativ;
 
-	public game_music()
-	{
-	}
-
 	public virtual void Start()
 	{
 		if (UnityEngine.GameObject.Find("GameCoreWeb") != null)

@@ -3,10 +3,6 @@ public class unfade : UnityEngine.MonoBehaviour
 {
 	private UnityEngine.GUITexture gui;
 
-	public unfade()
-	{
-	}
-
 	/// <summary>
 	/// Starts opaque and loses 0.02 alpha per frame, so the object destroys itself after about 50
 	/// frames.
