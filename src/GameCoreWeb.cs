@@ -5,55 +5,38 @@
 [System.Serializable]
 public class GameCoreWeb : UnityEngine.MonoBehaviour
 {
-	[System.NonSerialized]
 	public static bool fase_verde;
 
-	[System.NonSerialized]
 	public static bool fase_amarela;
 
-	[System.NonSerialized]
 	public static bool fase_azul;
 
-	[System.NonSerialized]
 	public static bool fase_vermelha;
 
-	[System.NonSerialized]
 	public static bool fase_final;
 
-	[System.NonSerialized]
 	public static float tempo_fase_verde;
 
-	[System.NonSerialized]
 	public static float tempo_fase_azul;
 
-	[System.NonSerialized]
 	public static float tempo_fase_amarela;
 
-	[System.NonSerialized]
 	public static float tempo_fase_vermelha;
 
-	[System.NonSerialized]
 	public static float tempo_fase_final;
 
-	[System.NonSerialized]
 	public static int estrelas_fase_verde;
 
-	[System.NonSerialized]
 	public static int estrelas_fase_vermelha;
 
-	[System.NonSerialized]
 	public static int estrelas_fase_azul;
 
-	[System.NonSerialized]
 	public static int estrelas_fase_amarela;
 
-	[System.NonSerialized]
 	public static int estrelas_fase_final;
 
-	[System.NonSerialized]
 	public static bool sound = true;
 
-	[System.NonSerialized]
 	public static bool music = true;
 
 	/// <summary>
