@@ -66,11 +66,11 @@ public class GameCoreWeb : UnityEngine.MonoBehaviour
 			UnityEngine.PlayerPrefs.SetString("fase_amarela", "locked");
 			UnityEngine.PlayerPrefs.SetString("fase_vermelha", "locked");
 			UnityEngine.PlayerPrefs.SetString("fase_final", "locked");
-			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_verde", (float)0);
-			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_azul", (float)0);
-			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_amarela", (float)0);
-			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_vermelha", (float)0);
-			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_final", (float)0);
+			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_verde", 0f);
+			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_azul", 0f);
+			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_amarela", 0f);
+			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_vermelha", 0f);
+			UnityEngine.PlayerPrefs.SetFloat("tempo_fase_final", 0f);
 			UnityEngine.PlayerPrefs.SetInt("estrelas_fase_verde", 0);
 			UnityEngine.PlayerPrefs.SetInt("estrelas_fase_azul", 0);
 			UnityEngine.PlayerPrefs.SetInt("estrelas_fase_amarela", 0);

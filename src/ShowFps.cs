@@ -21,7 +21,7 @@ public class ShowFps : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.lastInterval = (double)UnityEngine.Time.realtimeSinceStartup;
+		this.lastInterval = UnityEngine.Time.realtimeSinceStartup;
 		this.frames = 0;
 	}
 
@@ -59,7 +59,7 @@ public class ShowFps : UnityEngine.MonoBehaviour
 			float ms = 1000f / UnityEngine.Mathf.Max(fps, 1E-05f);
 			this.gui.text = ms.ToString("f1") + "ms " + fps.ToString("f2") + "FPS";
 			this.frames = 0;
-			this.lastInterval = (double)timeNow;
+			this.lastInterval = timeNow;
 		}
 	}
 }

@@ -24,7 +24,7 @@ public class back_menu : UnityEngine.MonoBehaviour
 			{
 				this.loadImage.active = true;
 				UnityEngine.Application.LoadLevel("main_menu");
-				UnityEngine.Time.timeScale = (float)1;
+				UnityEngine.Time.timeScale = 1f;
 			}
 		}
 	}

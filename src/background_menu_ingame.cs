@@ -30,7 +30,7 @@ public class background_menu_ingame : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		this.minPos = (float)0;
+		this.minPos = 0f;
 		this.maxPos = 0.25f;
 		UnityEngine.Vector3 scale = this.menu_ingame.transform.localScale;
 		scale.x = 1f;
@@ -76,7 +76,7 @@ public class background_menu_ingame : UnityEngine.MonoBehaviour
 					this.buttons[i].active = true;
 				}
 				this.closeMenu = false;
-				UnityEngine.Time.timeScale = (float)1;
+				UnityEngine.Time.timeScale = 1f;
 			}
 		}
 	}

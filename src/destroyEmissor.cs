@@ -19,8 +19,8 @@ public class destroyEmissor : UnityEngine.MonoBehaviour
 		UnityEngine.Object.Destroy(this.emissorLight.GetComponent("efeito_emissor"));
 		this.emissorLight.gameObject.AddComponent("fade_emissor");
 		UnityEngine.Object.Instantiate(this.sparks, this.posicaoSpark.transform.position, UnityEngine.Quaternion.identity);
-		UnityEngine.Object.Destroy(this.gameObject, (float)1);
-		UnityEngine.Object.Destroy(this.emissorLight.gameObject, (float)1);
+		UnityEngine.Object.Destroy(this.gameObject, 1f);
+		UnityEngine.Object.Destroy(this.emissorLight.gameObject, 1f);
 	}
 
 	public virtual void Update()
