@@ -22,7 +22,7 @@ public class fade : UnityEngine.MonoBehaviour
 			return;
 		}
 		UnityEngine.Color color = this.gui.color;
-		color.a = this.gui.color.a + 0.02f;
+		color.a += 0.02f;
 		this.gui.color = color;
 	}
 }

@@ -8,7 +8,7 @@ public class fade_emissor : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		UnityEngine.Color color = this.renderer.material.color;
-		color.a = this.renderer.material.color.a - UnityEngine.Time.deltaTime;
+		color.a -= UnityEngine.Time.deltaTime;
 		this.renderer.material.color = color;
 	}
 }

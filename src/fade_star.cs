@@ -9,7 +9,7 @@ public class fade_star : UnityEngine.MonoBehaviour
 		if (!(this.guiTexture.color.a >= 0.5f))
 		{
 			UnityEngine.Color color = this.guiTexture.color;
-			color.a = this.guiTexture.color.a + 0.03f;
+			color.a += 0.03f;
 			this.guiTexture.color = color;
 		}
 	}

@@ -25,7 +25,7 @@ public class unfade : UnityEngine.MonoBehaviour
 		else
 		{
 			UnityEngine.Color color = this.gui.color;
-			color.a = this.gui.color.a - 0.02f;
+			color.a -= 0.02f;
 			this.gui.color = color;
 		}
 	}
