@@ -35,9 +35,7 @@ public class background_menu_ingame : UnityEngine.MonoBehaviour
 		UnityEngine.Vector3 scale = this.menu_ingame.transform.localScale;
 		scale.x = 1f;
 		this.menu_ingame.transform.localScale = scale;
-		int width = UnityEngine.Screen.width;
-		int height = UnityEngine.Screen.height;
-		if (width == 320 && height == 240)
+		if (UnityEngine.Screen.width == 320 && UnityEngine.Screen.height == 240)
 		{
 			scale = this.menu_ingame.transform.localScale;
 			scale.x = 1.2f;
