@@ -5,8 +5,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, then the rules they rest on. The engine's state is global,
-/// so each test starts from an empty world and an empty progress store, one at a time.
+/// One test for each thing the scripts do, then the rules those rest on. The engine's state is
+/// global, so each test starts from an empty world and an empty progress store, one at a time.
 /// </summary>
 public class JobTests
 {
