@@ -27,20 +27,20 @@ public static class Program
 		string line;
 		while (!Application.quit && (line = Console.ReadLine()) != null)
 		{
-			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			int frames = 1;
-			if (w.Length == 3 && w[0] == "screen")
+			if (words.Length == 3 && words[0] == "screen")
 			{
-				Screen.width = int.Parse(w[1]);
-				Screen.height = int.Parse(w[2]);
+				Screen.width = int.Parse(words[1]);
+				Screen.height = int.Parse(words[2]);
 			}
-			else if (w.Length == 2 && w[0] == "key")
-				Input.keys.Add(w[1]);
-			else if (w.Length == 2 && w[0] == "wait")
-				frames = int.Parse(w[1]);
+			else if (words.Length == 2 && words[0] == "key")
+				Input.keys.Add(words[1]);
+			else if (words.Length == 2 && words[0] == "wait")
+				frames = int.Parse(words[1]);
 			else
-				for (int i = 0; i + 3 < w.Length && w[i] == "touch"; i += 4)
-					Input.touches.Add(new Touch(float.Parse(w[i + 1]), float.Parse(w[i + 2]), Enum.Parse<TouchPhase>(w[i + 3], true)));
+				for (int i = 0; i + 3 < words.Length && words[i] == "touch"; i += 4)
+					Input.touches.Add(new Touch(float.Parse(words[i + 1]), float.Parse(words[i + 2]), Enum.Parse<TouchPhase>(words[i + 3], true)));
 			for (int f = 0; f < frames && !Application.quit; f++)
 				Program.Play();
 		}
@@ -91,18 +91,18 @@ public static class Program
 
 	private static string[] State(GameObject o)
 	{
-		List<string> s = new List<string> { "active " + o.active, "position " + Program.F(o.transform.position.x, o.transform.position.y, o.transform.position.z) };
+		List<string> s = new List<string> { "active " + o.active, "position " + Program.Format(o.transform.position.x, o.transform.position.y, o.transform.position.z) };
 		GUITexture t = o.guiTexture;
 		if (t)
-			s.AddRange(new[] { "texture " + (t.texture ? t.texture.name : "none"), "alpha " + Program.F(t.color.a),
-				"pixelInset " + Program.F(t.pixelInset.x, t.pixelInset.y, t.pixelInset.width, t.pixelInset.height) });
+			s.AddRange(new[] { "texture " + (t.texture ? t.texture.name : "none"), "alpha " + Program.Format(t.color.a),
+				"pixelInset " + Program.Format(t.pixelInset.x, t.pixelInset.y, t.pixelInset.width, t.pixelInset.height) });
 		if (o.guiText)
 			s.Add("text " + o.guiText.text);
 		Renderer r = (Renderer)o.GetComponent(typeof(Renderer));
 		if (r)
 		{
 			Vector2 offset = r.material.GetTextureOffset("_MainTex");
-			s.AddRange(new[] { "alpha " + Program.F(r.material.color.a), "texture offset " + Program.F(offset.x, offset.y) });
+			s.AddRange(new[] { "alpha " + Program.Format(r.material.color.a), "texture offset " + Program.Format(offset.x, offset.y) });
 		}
 		AudioSource audio = (AudioSource)o.GetComponent(typeof(AudioSource));
 		if (audio)
@@ -113,7 +113,7 @@ public static class Program
 		return s.ToArray();
 	}
 
-	private static string F(params float[] values) => string.Join(" ", values.Select(v => v.ToString("0.###")));
+	private static string Format(params float[] values) => string.Join(" ", values.Select(v => v.ToString("0.###")));
 
 	private static void MainMenu()
 	{
