@@ -41,10 +41,7 @@ public class ShowFps : UnityEngine.MonoBehaviour
 		{
 			if (!this.gui)
 			{
-				UnityEngine.GameObject display = new UnityEngine.GameObject("FPS Display", new System.Type[1]
-				{
-					typeof(UnityEngine.GUIText)
-				});
+				UnityEngine.GameObject display = new UnityEngine.GameObject("FPS Display", typeof(UnityEngine.GUIText));
 				// Kept out of the hierarchy and out of saved scenes; OnDisable removes it so it
 				// does not leak.
 				display.hideFlags = UnityEngine.HideFlags.HideAndDontSave;
